@@ -47,6 +47,7 @@ public class AiHealth : MonoBehaviour
         if (cooldown < 0)
         {
             Destroy(this.gameObject);
+            SpawnEnemy.confirmKilled++;
         }
     }
     public static void DamageToAnt(int Damage)

@@ -31,6 +31,8 @@ public class ProjectileBase : MonoBehaviour {
     }
 
     private void OnCollisionEnter(Collision other) {
+        other.gameObject.SendMessage("OnProjectileCollision", this, SendMessageOptions.DontRequireReceiver);
+
         // Integer Range excludes the upper bound, so rand is always a valid index when the array
         // is non-empty.
         int rand = Random.Range(0, impactEffect.Length);
