@@ -87,7 +87,7 @@ public static class Host
 
     static void Show()
     {
-        var active = Engine.objects.Where(o => o.live && o.activeInHierarchy).ToList();
+        var active = Engine.Active();
         Console.WriteLine("scene " + Engine.scene + ": " + string.Join(", ", active.Select(o => o.name)));
         foreach (var component in active.SelectMany(o => o.GetComponents<Component>()))
         {

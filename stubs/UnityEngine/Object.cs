@@ -117,18 +117,15 @@ namespace UnityEngine
             return Engine.Active().Where(o => o.tag == tag).ToArray();
         }
 
+        // The scripts send only with DontRequireReceiver: a component without the method is passed over.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
             foreach (var component in components.ToArray())
             {
                 var method = Engine.Method(component.GetType(), methodName);
-                if (method == null) continue;
-                received = true;
-                Engine.Invoke(component, method, method.GetParameters().Length == 0 ? null : new[] { value });
+                if (method != null)
+                    Engine.Invoke(component, method, method.GetParameters().Length == 0 ? null : new[] { value });
             }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
     }
 
@@ -155,5 +152,5 @@ namespace UnityEngine
         }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { DontRequireReceiver }
 }
