@@ -10,8 +10,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    // What the scene's UI wires: the input fields, each button with its On Click, the VerifyInputs
-    // that the fields' On Value Changed run, and the projectile each weapon fires.
+    // What the scene's UI wires: fields, buttons with their On Click, VerifyInputs, each weapon's shot.
     public static readonly Dictionary<string, TMP_InputField> fields = new Dictionary<string, TMP_InputField>();
     public static readonly Dictionary<string, (Button button, Action onClick)> buttons = new Dictionary<string, (Button, Action)>();
     public static readonly Dictionary<string, GameObject> projectiles = new Dictionary<string, GameObject>();
@@ -63,7 +62,7 @@ public static class Host
         else if (words[0] == "show")
             Show();
         else if (words[0] != "")
-            Console.WriteLine("Not in this scene: " + line + " (commands: type FIELD TEXT, click BUTTON, wait SECONDS, shoot WEAPON TARGET, show)");
+            Console.WriteLine("Not in this scene: " + line);
     }
 
     // An object by its name, or a copy of a prefab by the prefab's name.

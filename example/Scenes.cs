@@ -1,5 +1,4 @@
-// The scenes the scripts live in, built in code as Unity would load them from the project's
-// scenes (indices from Mainmenu's comments): 0 main menu, 1 login, 2 register, 3 and 4 the game.
+// The scenes the scripts live in, built as Unity would load them (indices from Mainmenu's comments).
 using System;
 using System.Linq;
 using CoverShooter;
@@ -136,6 +135,7 @@ public static class Scenes
         Add<DestroyAfterTime>("Casing").time = 3f;
         Add<DestroyAfterTime>("Magazine", GameObject.Find("Pistol").transform).time = 3f;
         Add<DelayedDestroy>("Banner").Delay = 3f;
+        foreach (var name in Weapons) GameObject.Find(name).SetActive(false);
     }
 
     static GameObject Ant(Transform player)

@@ -4,9 +4,9 @@ using UnityEngine.UI;
 public class AiHealth : MonoBehaviour
 {
     /// <summary>
-    /// Static, so every AiHealth shares one value and DamageToAnt affects all of them.
+    /// Each ant's own health; DamageToAnt lowers only this ant's.
     /// </summary>
-    public static int HealthAnt;
+    public int HealthAnt;
     public int HealthNow;
     public Image Bar;
     public float Filled;
@@ -50,7 +50,7 @@ public class AiHealth : MonoBehaviour
             SpawnEnemy.confirmKilled++;
         }
     }
-    public static void DamageToAnt(int Damage)
+    public void DamageToAnt(int Damage)
     {
         HealthAnt = HealthAnt - Damage;
     }

@@ -25,28 +25,28 @@ public class BulletShoot : MonoBehaviour
             BulletDamage = Random.Range(5, 25);
             // The projectile is destroyed before damage is applied.
             Destroy(other.gameObject);
-            AiHealth.DamageToAnt(BulletDamage);
+            GetComponent<AiHealth>().DamageToAnt(BulletDamage);
             Debug.Log("Damage GET : " + BulletDamage);
         }
         if (other.tag == "SMG")
         {
             BulletDamage = Random.Range(5, 14);
             Destroy(other.gameObject);
-            AiHealth.DamageToAnt(BulletDamage);
+            GetComponent<AiHealth>().DamageToAnt(BulletDamage);
             Debug.Log("Damage GET : " + BulletDamage);
         }
         if (other.tag == "Pistol")
         {
             BulletDamage = Random.Range(7, 35);
             Destroy(other.gameObject);
-            AiHealth.DamageToAnt(BulletDamage);
+            GetComponent<AiHealth>().DamageToAnt(BulletDamage);
             Debug.Log("Damage GET : " + BulletDamage);
         }
         if (other.tag == "Magnum")
         {
             BulletDamage = Random.Range(10, 45);
             Destroy(other.gameObject);
-            AiHealth.DamageToAnt(BulletDamage);
+            GetComponent<AiHealth>().DamageToAnt(BulletDamage);
             Debug.Log("Damage GET : " + BulletDamage);
         }
     }

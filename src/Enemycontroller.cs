@@ -46,7 +46,7 @@ public class Enemycontroller : MonoBehaviour
         _distance = Vector3.Distance(GameObject.Find("Player").transform.position, transform.position);
         agent.SetDestination(playerTarget.position);
 
-        if (_distance >= 2 && AiHealth.HealthAnt > 0)
+        if (_distance >= 2 && GetComponent<AiHealth>().HealthAnt > 0)
         {
             GetComponent<Animator>().SetInteger("Walking", 1);
             GetComponent<Animator>().SetInteger("Die", 0);
@@ -57,7 +57,7 @@ public class Enemycontroller : MonoBehaviour
             gameObject.GetComponent<NavMeshAgent>().isStopped = false;
         }
 
-        if (_distance <= 1.5f && AiHealth.HealthAnt > 0)
+        if (_distance <= 1.5f && GetComponent<AiHealth>().HealthAnt > 0)
         {
 
             Debug.Log("Attack");
@@ -71,7 +71,7 @@ public class Enemycontroller : MonoBehaviour
 
 
         }
-        if (AiHealth.HealthAnt < 0)
+        if (GetComponent<AiHealth>().HealthAnt < 0)
         {
 
             gameObject.GetComponent<NavMeshAgent>().isStopped = true;
@@ -104,8 +104,6 @@ public class Enemycontroller : MonoBehaviour
          GetComponent<Animator>().SetInteger("Attack", 1);
         yield return new WaitForSeconds(1f);
        
-
-        AiHealth.DamageToAnt(UnityEngine.Random.Range(20, 70));
 
         PlayerHealth.AttackPlayer(Damge);
 

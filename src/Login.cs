@@ -26,7 +26,7 @@ public class Login : MonoBehaviour
         WWW www = new WWW("http://game-server.example/sql/login-2.php", form);
         yield return www;
 
-        if (www.text[0] == '0')
+        if (www.text.StartsWith("0"))
         {
             DBManager.username = nameField.text;
             DBManager.point = int.Parse(www.text.Split('\0')[1]); // Chek score

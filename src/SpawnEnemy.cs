@@ -227,7 +227,7 @@ public class SpawnEnemy : MonoBehaviour
 
 
 
-        if (Process == 0 && EnemySpawn == 0)
+        if (Process == 0 && EnemySpawn == 0 && waveNow >= 1)
         {
             TexthaveCount.SetActive(true);
             TextStartIn.SetActive(true);

@@ -6,7 +6,7 @@ public class enableweapon : MonoBehaviour
    
     void Start()
     {
-        Weapon = GameObject.FindGameObjectsWithTag("Weapon");
+        Weapon = System.Array.FindAll(FindObjectsOfType<GameObject>(true), w => w.tag == "Weapon");
 
         foreach (GameObject iu in Weapon)
         {
@@ -14,7 +14,7 @@ public class enableweapon : MonoBehaviour
         
         }
 
-        if (Weapon[0].activeInHierarchy)
+        if (Weapon.Length > 0 && Weapon[0].activeInHierarchy)
         {
         
         }

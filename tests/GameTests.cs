@@ -24,8 +24,8 @@ public class GameTests
     {
         Play.Run(3, "wait 20");
         var spawner = GameObject.Find("Spawner").GetComponent<SpawnEnemy>();
-        Assert.InRange(int.Parse(spawner.textCount.text), 1, 49);
-        Play.Do("wait 6");
+        Assert.Equal("30", spawner.textCount.text);
+        Play.Do("wait 31");
         Assert.Equal(1, Ants.childCount);
 
         int antsLeftAtWaveEnd = -1;
@@ -34,6 +34,7 @@ public class GameTests
             for (float end = Time.time + 150; spawner.waveNow == 1 && Time.time < end;)
             {
                 Engine.Step();
+                foreach (var ant in Object.FindObjectsOfType<AiHealth>(false)) ant.DamageToAnt(1);
                 if (antsLeftAtWaveEnd < 0 && spawner.TexthaveCount.activeSelf) antsLeftAtWaveEnd = Ants.childCount;
             }
         });
@@ -46,7 +47,7 @@ public class GameTests
     [Fact]
     public void Ants_walk_to_the_player_and_attack_it()
     {
-        Play.Run(3, "wait 26");
+        Play.Run(3, "wait 50.2");
         var ant = Ants.GetChild(0);
         var player = GameObject.Find("Player");
         Assert.Equal(1, ant.GetComponent<Animator>().parameters["Walking"]);
@@ -56,6 +57,7 @@ public class GameTests
 
         Play.Do("wait 2");
         Assert.InRange(PlayerHealth.Health, 86, 95);
+        Assert.Equal(100, ant.GetComponent<AiHealth>().HealthAnt);
         Assert.Equal(PlayerHealth.Health / 100f, player.GetComponent<PlayerHealth>().Bar.fillAmount);
         Assert.Contains("Die\n", Play.Do("wait 60"));
     }
@@ -63,13 +65,14 @@ public class GameTests
     [Fact]
     public void Each_weapon_damages_an_ant_within_its_range_and_projectiles_go()
     {
-        Play.Run(3, "wait 26");
+        Play.Run(3, "wait 50.2");
+        var health = Ants.GetChild(0).GetComponent<AiHealth>();
         foreach (var (weapon, least, most) in new[] { ("M4A1", 5, 24), ("SMG", 5, 13), ("Pistol", 7, 34), ("Magnum", 10, 44) })
         {
-            int before = AiHealth.HealthAnt;
+            int before = health.HealthAnt;
             int damage = int.Parse(Regex.Match(Play.Do("shoot " + weapon + " Ant"), @"Damage GET : (\d+)").Groups[1].Value);
             Assert.InRange(damage, least, most);
-            Assert.Equal(before - damage, AiHealth.HealthAnt);
+            Assert.Equal(before - damage, health.HealthAnt);
             Assert.Null(GameObject.Find(weapon + " round(Clone)"));
         }
 
@@ -96,16 +99,18 @@ public class GameTests
     [Fact]
     public void A_dead_ant_plays_die_goes_ten_seconds_later_and_counts_as_a_kill()
     {
-        Play.Run(3, "wait 26");
+        Play.Run(3, "wait 53");
         var ant = Ants.GetChild(0).gameObject;
-        AiHealth.HealthAnt = 150;
+        var health = ant.GetComponent<AiHealth>();
+        health.HealthAnt = 150;
         Play.Do("wait 0.04");
-        Assert.Equal(1, ant.GetComponent<AiHealth>().Bar.fillAmount);
+        Assert.Equal(1, health.Bar.fillAmount);
 
         int killed = SpawnEnemy.confirmKilled;
-        AiHealth.DamageToAnt(101);
+        health.DamageToAnt(101);
         Play.Do("wait 0.02");
         Assert.Equal(1, ant.GetComponent<Animator>().parameters["Die"]);
+        Assert.Equal(0, Ants.GetChild(1).GetComponent<Animator>().parameters["Die"]);
         Play.Do("wait 9.9");
         Assert.True(ant.live);
         Play.Do("wait 0.2");
@@ -143,6 +148,10 @@ public class GameTests
         var ray = Assert.Single(Engine.rays);
         Assert.Equal("(0.00, 1.60, 0.00)", ray.origin.ToString());
         Assert.Equal("(0.00, 0.00, 1.00)", ray.direction.ToString());
+
+        Play.Run(0);
+        new GameObject("Weapons").AddComponent<enableweapon>();
+        Assert.DoesNotContain("Exception", Play.Do("wait 0.02"));
     }
 
     [Fact]

@@ -1,5 +1,4 @@
-// Runs the host's commands as a user would, against the stand-in game server on a free loopback
-// port, and gives what they printed. The engine's state is shared, so tests run one at a time.
+// Runs the host's commands against the stand-in server; the engine's state is shared, so one at a time.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stand-in for the game's web server, which can't be had here: it answers the scripts' requests
-// on this machine, with the players in memory for its life. Start it with --urls on a loopback address.
+// Stand-in for the game's web server, which can't be had here: the scripts' requests, players in memory.
 using System.Collections.Generic;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;

@@ -20,6 +20,11 @@ namespace UnityEngine
         {
             return Engine.Instantiate(original, position, rotation);
         }
+
+        public static T[] FindObjectsOfType<T>(bool includeInactive)
+        {
+            return Engine.objects.Where(o => o.live && (includeInactive || o.activeInHierarchy)).SelectMany(o => o.components.Prepend<Object>(o)).OfType<T>().ToArray();
+        }
     }
 
     public class Component : Object
@@ -117,7 +122,7 @@ namespace UnityEngine
             return Engine.Active().Where(o => o.tag == tag).ToArray();
         }
 
-        // The scripts send only with DontRequireReceiver: a component without the method is passed over.
+        // Only DontRequireReceiver is sent: a component without the method is passed over.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             foreach (var component in components.ToArray())
