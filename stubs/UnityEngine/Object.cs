@@ -117,11 +117,6 @@ namespace UnityEngine
             return Engine.Active().FirstOrDefault(o => o.tag == tag);
         }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Engine.Active().Where(o => o.tag == tag).ToArray();
-        }
-
         // Only DontRequireReceiver is sent: a component without the method is passed over.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
