@@ -16,6 +16,6 @@ public class raytest : MonoBehaviour
         int halfHeight = Screen.height / 2;
         Ray ray = cam.ScreenPointToRay(new Vector3(halfWidth, halfHeight));
 
-        Debug.DrawRay(ray.origin,ray.direction * 1000, new Color(1.0f, 0.922f, 0.016f, 1.0f));
+        Debug.DrawRay(ray.origin,ray.direction * 1000, Color.yellow);
     }
 }

@@ -76,7 +76,7 @@ namespace UnityEngine
     // No renderer here: a colour keeps nothing.
     public struct Color
     {
-        public Color(float r, float g, float b, float a) { }
+        public static Color yellow { get { return new Color(); } }
     }
 
     public struct Ray
