@@ -8,9 +8,9 @@ public class enableweapon : MonoBehaviour
     {
         Weapon = System.Array.FindAll(FindObjectsOfType<GameObject>(true), w => w.tag == "Weapon");
 
-        foreach (GameObject iu in Weapon)
+        foreach (GameObject weapon in Weapon)
         {
-            iu.SetActive(true);
+            weapon.SetActive(true);
         
         }
 
